@@ -47,6 +47,7 @@ namespace Helper
                 xNode.AppendChild(xElem2);
             }
             xDoc.Save(Application.StartupPath + "/排名宝.EXE.config");
+            ConfigurationManager.RefreshSection("appSettings");
         }
 
         /// <summary>
