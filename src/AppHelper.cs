@@ -25,7 +25,7 @@ namespace Helper
             // throw.
             xNode = xDoc.SelectSingleNode("//appSettings");
             xElem1 = null;
-            foreach (XmlNode addNode in xNode.SelectNodes("//add"))
+            foreach (XmlNode addNode in xNode.SelectNodes("add"))
             {
                 XmlElement addElem = addNode as XmlElement;
                 if (addElem != null && addElem.HasAttribute("key") && addElem.GetAttribute("key") == AppKey)
