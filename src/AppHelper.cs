@@ -19,32 +19,32 @@ namespace Helper
             xDoc.XmlResolver = null;
             xDoc.Load(Application.StartupPath + "/排名宝.EXE.config");
             XmlNode xNode;
-            XmlElement xElem1;
-            XmlElement xElem2;
+            XmlElement matchElem;
+            XmlElement newElem;
             // Null when the file lacks an appSettings element, and the loop below would then
             // throw.
             xNode = xDoc.SelectSingleNode("//appSettings");
-            xElem1 = null;
+            matchElem = null;
             foreach (XmlNode addNode in xNode.SelectNodes("add"))
             {
                 XmlElement addElem = addNode as XmlElement;
                 if (addElem != null && addElem.HasAttribute("key") && addElem.GetAttribute("key") == AppKey)
                 {
-                    xElem1 = addElem;
+                    matchElem = addElem;
                     // Stopping here means only the first matching entry is updated.
                     break;
                 }
             }
-            if (xElem1 != null)
+            if (matchElem != null)
             {
-                xElem1.SetAttribute("value", AppValue);
+                matchElem.SetAttribute("value", AppValue);
             }
             else
             {
-                xElem2 = xDoc.CreateElement("add");
-                xElem2.SetAttribute("key", AppKey);
-                xElem2.SetAttribute("value", AppValue);
-                xNode.AppendChild(xElem2);
+                newElem = xDoc.CreateElement("add");
+                newElem.SetAttribute("key", AppKey);
+                newElem.SetAttribute("value", AppValue);
+                xNode.AppendChild(newElem);
             }
             xDoc.Save(Application.StartupPath + "/排名宝.EXE.config");
             ConfigurationManager.RefreshSection("appSettings");
