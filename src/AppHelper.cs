@@ -25,10 +25,9 @@ namespace Helper
             // throw.
             xNode = xDoc.SelectSingleNode("//appSettings");
             matchElem = null;
-            foreach (XmlNode addNode in xNode.SelectNodes("add"))
+            foreach (XmlElement addElem in xNode.SelectNodes("add"))
             {
-                XmlElement addElem = addNode as XmlElement;
-                if (addElem != null && addElem.HasAttribute("key") && addElem.GetAttribute("key") == AppKey)
+                if (addElem.HasAttribute("key") && addElem.GetAttribute("key") == AppKey)
                 {
                     matchElem = addElem;
                     // Stopping here means only the first matching entry is updated.
